@@ -31,10 +31,10 @@ var effector = NewEffector();
 
 foreach (var arg in args.Skip(1))
 {
-    pawn.ageTracker.CurLifeStage = Stage(arg);
+    var stage = pawn.ageTracker.CurLifeStage = Stage(arg);
     effector.CompTick();
     ability.GizmoDisabled(out var reason);
-    Console.WriteLine($"{arg.Split('=')[0]}: can cast {ability.CanCast}, reason {reason ?? "none"}");
+    Console.WriteLine($"{stage.defName}: can cast {ability.CanCast}, reason {reason ?? "none"}");
 }
 
 Scribe.mode = LoadSaveMode.Saving;
